@@ -1,0 +1,53 @@
+// Part of the stand-in for the game engine: the social API, forwarding to the active platform.
+using System;
+using UnityEngine.SocialPlatforms;
+
+namespace UnityEngine.SocialPlatforms
+{
+	public interface ILocalUser
+	{
+		void Authenticate(Action<bool> callback);
+	}
+
+	public interface ISocialPlatform
+	{
+		ILocalUser localUser { get; }
+
+		void ReportScore(long score, string board, Action<bool> callback);
+
+		void ReportProgress(string achievementID, double progress, Action<bool> callback);
+
+		void ShowAchievementsUI();
+	}
+}
+
+namespace UnityEngine
+{
+	public static class Social
+	{
+		/// <summary>
+		/// The platform that receives the calls below; a plug-in sets it.
+		/// </summary>
+		public static ISocialPlatform Active { get; set; }
+
+		public static ILocalUser localUser
+		{
+			get { return Active.localUser; }
+		}
+
+		public static void ReportScore(long score, string board, Action<bool> callback)
+		{
+			Active.ReportScore(score, board, callback);
+		}
+
+		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
+		{
+			Active.ReportProgress(achievementID, progress, callback);
+		}
+
+		public static void ShowAchievementsUI()
+		{
+			Active.ShowAchievementsUI();
+		}
+	}
+}
