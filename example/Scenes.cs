@@ -174,6 +174,9 @@ public static class Scenes
 		Add<BtnLoad>(Button("Missions", 0.5f, 0.45f)).load = "Missions";
 		Add<BtnLoad>(Button("Gallery", 0.5f, 0.3f)).load = "Gallery";
 		Add<BtnCreate>(Button("Settings", 0.1f, 0.1f)).createObj = SettingsPanel();
+		BtnCreate help = Add<BtnCreate>(Button("Help", 0.1f, 0.3f));
+		help.createObj = HelpPanel();
+		help.pauseBtnOn = true;
 		Add<BtnDisBestScore>(Button("BestScore", 0.9f, 0.6f)).versionTab = new[] { new BtnDisBestScore.version { language = "pl", btnTexture = Tex("BestScore_pl") } };
 		Add<BtnDisAchievements>(Button("Achievements", 0.9f, 0.45f)).versionTab = new[] { new BtnDisAchievements.version { language = "pl", btnTexture = Tex("Achievements_pl") } };
 		Add<BtnQuit>(Button("Quit", 0.9f, 0.1f)).btnActive = Tex("btnActive");
@@ -216,6 +219,17 @@ public static class Scenes
 		foreach (BtnSound sound in panel.transform.GetComponentsInChildren<BtnSound>())
 			sound.btnOff = Tex("btnOff");
 		Add<BtnDestroy>(Button("Close", 0.1f, 0.9f, panel)).destroyObj = panel;
+		return Engine.Prefab(panel);
+	}
+
+	static GameObject HelpPanel()
+	{
+		GameObject panel = Obj("HelpPanel", 0, 0);
+		GUIText text = Label("HelpText", 0.5f, 0.5f, panel, "Tap to jump, tap down to drop.");
+		Add<LanguageText>(text).versionTab = new[] { new LanguageText.version { language = "pl", text = "Dotknij, aby skoczyć." } };
+		BtnDestroy close = Add<BtnDestroy>(Button("CloseHelp", 0.9f, 0.9f, panel));
+		close.destroyObj = panel;
+		close.pauseBtnOff = true;
 		return Engine.Prefab(panel);
 	}
 
@@ -365,12 +379,13 @@ public static class Scenes
 
 	/// <summary>
 	/// Ground along the level, a Point every unit, gold of each kind, a row of gold, a platform to
-	/// drop through, a stone and an animal with their releases, water and a cleaner below.
+	/// drop through, a stone and an animal with their releases, water, an abyss and a cleaner below.
 	/// </summary>
 	static GameObject Level(int n, int age, GameObject gold, GameObject splash)
 	{
 		GameObject level = Obj("Level" + n + "_age" + age, 0, 0);
-		Ground("Ground", LevelLength / 2, 0, level, LevelLength);
+		Ground("Ground", 11.5f, 0, level, 23);
+		Ground("Ground", 27.5f, 0, level, 5);
 		for (int x = 1; x < LevelLength; x++)
 			Box("Point", x, 1, level, "Point", true);
 		for (int g = 1; g <= 4; g++)
@@ -396,6 +411,7 @@ public static class Scenes
 		deer.anim = deerBody.AddComponent<Animator>();
 		deer.release = deerRelease;
 		deer.forceX = -3;
+		Box("Abyss", 24, -2, level, "Abyss", false, 2);
 		Box("Cleaner", LevelLength / 2, -10, level, "Untagged", false, LevelLength).AddComponent<Cleaner>();
 		return Engine.Prefab(level);
 	}
@@ -441,25 +457,38 @@ public static class Scenes
 		return Engine.Prefab(result);
 	}
 
+	/// <summary>
+	/// The buttons come before GUIControl, so that their PauseBtn sees a tap before GUIControl
+	/// moves the panel away.
+	/// </summary>
 	static void Hud(CameraFollow follow)
 	{
-		GameObject gui = Obj("GUI", 0, 0, null, "GUIControl");
-		GUIControl control = gui.AddComponent<GUIControl>();
-		control.cameraFollow = follow;
-		control.GUIArena = Obj("HUD", 0, 0, gui);
-		control.btnJump = Button("Jump", 0.85f, 0.15f, control.GUIArena);
-		control.btnDown = Button("Down", 0.15f, 0.15f, control.GUIArena);
-		control.btnPause = Button("Pause", 0.9f, 0.9f, control.GUIArena);
-		Add<PauseBtn>(control.btnPause).pause = true;
-		control.distance = Label("Distance", 0.1f, 0.9f, control.GUIArena, "0 m");
-		control.gold = Label("GoldCount", 0.3f, 0.9f, control.GUIArena, "0");
-		control.GUIPause = Obj("PausePanel", 0, 0, gui);
-		control.btnResume = Button("Resume", 0.5f, 0.5f, control.GUIPause);
-		Add<PauseBtn>(control.btnResume).pause = false;
-		control.btnResumeKey = Button("ResumeKey", 0.5f, 0.5f, control.GUIPause);
-		BtnLoad menu = Add<BtnLoad>(Button("PauseMenu", 0.5f, 0.3f, control.GUIPause));
+		GameObject hud = Obj("HUD", 0, 0);
+		GUITexture jump = Button("Jump", 0.85f, 0.15f, hud);
+		GUITexture down = Button("Down", 0.15f, 0.15f, hud);
+		GUITexture pause = Button("Pause", 0.9f, 0.9f, hud);
+		Add<PauseBtn>(pause).pause = true;
+		GameObject pausePanel = Obj("PausePanel", 0, 0);
+		GUITexture resume = Button("Resume", 0.5f, 0.5f, pausePanel);
+		Add<PauseBtn>(resume).pause = false;
+		GUITexture resumeKey = Button("ResumeKey", 0.5f, 0.5f, pausePanel);
+		BtnLoad menu = Add<BtnLoad>(Button("PauseMenu", 0.5f, 0.3f, pausePanel));
 		menu.load = "Menu";
 		menu.loading = true;
 		menu.pauseOff = true;
+		GameObject gui = Obj("GUI", 0, 0, null, "GUIControl");
+		hud.transform.parent = gui.transform;
+		pausePanel.transform.parent = gui.transform;
+		GUIControl control = gui.AddComponent<GUIControl>();
+		control.cameraFollow = follow;
+		control.GUIArena = hud;
+		control.GUIPause = pausePanel;
+		control.btnJump = jump;
+		control.btnDown = down;
+		control.btnPause = pause;
+		control.btnResume = resume;
+		control.btnResumeKey = resumeKey;
+		control.distance = Label("Distance", 0.1f, 0.9f, hud, "0 m");
+		control.gold = Label("GoldCount", 0.3f, 0.9f, hud, "0");
 	}
 }

@@ -46,11 +46,13 @@ public abstract class GameTest
 		Engine.Run();
 	}
 
+	/// <summary>
+	/// The scene loaded, its scripts started and the objects they made started too.
+	/// </summary>
 	protected static void Open(string scene)
 	{
 		Application.LoadLevel(scene);
-		Scenes.RunUntil(scene);
-		Engine.Run();
+		Engine.Run(3);
 	}
 
 	/// <summary>
@@ -60,7 +62,7 @@ public abstract class GameTest
 	{
 		Scenes.Tap("Endless");
 		Scenes.RunUntil("Arena");
-		Engine.Run();
+		Engine.Run(2);
 	}
 
 	protected static void Crash(string tag = "Stone")

@@ -234,6 +234,11 @@ public class JobTests : GameTest
 		Assert.False(AudioListener.pause);
 		Assert.True(music.isPlaying);
 		Assert.Equal("Sound", TextureOf("Sound").name);
+		AudioSource birds = Scenes.Find("Birds").GetComponent<AudioSource>();
+		Scenes.Find("Birds").SendMessage("AudioOn", null);
+		Assert.True(birds.isPlaying);
+		Scenes.Find("Birds").SendMessage("AudioOff", null);
+		Assert.False(birds.isPlaying);
 	}
 
 	[Fact]
@@ -301,10 +306,9 @@ public class JobTests : GameTest
 		Endless();
 		Transform camera = Scenes.Find("Camera").transform;
 		Transform hills = Scenes.Find("Hills").transform;
-		float cameraStart = camera.position.x;
 		Engine.Run(20);
 		Assert.Equal(Runner.transform.position.x, camera.position.x);
-		Assert.Equal((camera.position.x - cameraStart) * 0.5f, hills.position.x, 3);
+		Assert.Equal(camera.position.x * 0.5f, hills.position.x, 3);
 		Assert.Equal(new[] { 8f, 9f, 10f }, Scenes.Find("GoldRow").transform.GetComponentsInChildren<Transform>().Skip(1).Select(t => t.position.x));
 
 		GameObject water = Engine.objects.First(go => go.name == "Water");
