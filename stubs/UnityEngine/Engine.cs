@@ -13,7 +13,7 @@ namespace UnityEngine
 	/// </summary>
 	public static class Engine
 	{
-		const float step = 0.02f;
+		internal const float step = 0.02f;
 
 		internal static readonly List<GameObject> scene = new List<GameObject>();
 		internal static readonly List<Object> toDestroy = new List<Object>();
@@ -332,7 +332,7 @@ namespace UnityEngine
 		/// </summary>
 		public static float deltaTime
 		{
-			get { return 0.02f * timeScale; }
+			get { return Engine.step * timeScale; }
 		}
 	}
 

@@ -15,7 +15,7 @@ namespace UnityEngine
 		/// </summary>
 		public void AddForce(Vector2 force)
 		{
-			velocity = velocity + force * 0.02f;
+			velocity = velocity + force * Engine.step;
 		}
 
 		/// <summary>

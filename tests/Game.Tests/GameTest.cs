@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using GooglePlayGames;
 using UnityEngine;
 using Xunit;
@@ -67,7 +66,7 @@ public abstract class GameTest
 
 	protected static void Crash(string tag = "Stone")
 	{
-		GameObject obstacle = Engine.objects.First(go => go.tag == tag);
+		GameObject obstacle = GameObject.FindWithTag(tag);
 		Scenes.Hit(Runner, obstacle, obstacle.transform.position.y);
 	}
 
