@@ -852,8 +852,8 @@ public class GameControl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Writes defaults only to PlayerPrefs; in-memory fields keep their values until the next
-	/// process start runs Awake again.
+	/// Writes the defaults to PlayerPrefs and sets the fields to what a first launch loads from
+	/// them, so the old progress is neither shown nor saved back.
 	/// </summary>
 	public void Reset() // totalny reset ustawień i statystyk
 	{
@@ -878,6 +878,15 @@ public class GameControl : MonoBehaviour
 		PlayerPrefs.SetInt("galleryCard", 0);
 		PlayerPrefs.SetInt("settingsSound", 0);
 		PlayerPrefs.SetInt("settingsMusic", 0);
+		_ageRange = 2;
+		_language = "en";
+		_missionsLevel_1 = _missionsLevel_2 = _missionsLevel_3 = 0;
+		_missionsLevel_1u = _missionsLevel_2u = _missionsLevel_3u = 1;
+		_topScore_1 = _topScore_2 = _topScore_3 = 0;
+		_topDistance_1 = _topDistance_2 = _topDistance_3 = 0;
+		_topGold_1 = _topGold_2 = _topGold_3 = 0;
+		_allGold = _galleryCard = _settingsSound = _settingsMusic = 0;
+		SettingsEnter();
 	}
 	
 	public void Print()

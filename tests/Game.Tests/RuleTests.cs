@@ -79,6 +79,8 @@ public class GameControlRules : GameTest
 		Assert.Equal(2, Game.galleryCard);
 
 		Game.Reset();
+		Assert.Equal(0, Game.allGold);
+		Assert.Equal(2, Game.ageRange);
 		Launch(false);
 		Assert.Equal(2, Game.ageRange);
 		Assert.Equal("en", Game.language);
