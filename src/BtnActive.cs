@@ -62,7 +62,7 @@ public class BtnActive : MonoBehaviour {
 	void Enter()
 	{
 		// No press registers while GameControl reports a pause.
-		if(gameControl.btnPause) return;
+		if(gameControl != null && gameControl.btnPause) return;
 		
 		btnAct = true;
 	}

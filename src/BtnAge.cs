@@ -28,7 +28,7 @@ public class BtnAge : MonoBehaviour {
 		// texture.
 		btnInactive = guiTexture.texture;
 		
-		if(gameControl.ageRange == ageRange)
+		if(gameControl != null && gameControl.ageRange == ageRange)
 		{
 			selected = true;
 			guiTexture.texture = btnSelected;
@@ -56,7 +56,8 @@ public class BtnAge : MonoBehaviour {
 		selected = true;
 		guiTexture.texture = btnSelected;
 		
-		gameControl.ageRange = ageRange;
+		if(gameControl != null)
+			gameControl.ageRange = ageRange;
 		
 		// This runs after selecting, so btnTab must not contain this button or its selection is
 		// undone.

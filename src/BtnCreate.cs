@@ -63,10 +63,10 @@ public class BtnCreate : MonoBehaviour {
     {
         // While any panel holds btnPause, this button does nothing, which stops panels being
         // stacked.
-        if (gameControl.btnPause)
+        if (gameControl != null && gameControl.btnPause)
             return;
 
-        if (pauseBtnOn)
+        if (pauseBtnOn && gameControl != null)
             gameControl.btnPause = true;
 
 		// Uses the template's own position and rotation, so the copy appears where the prefab was

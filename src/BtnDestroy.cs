@@ -61,7 +61,7 @@ public class BtnDestroy : MonoBehaviour {
         // Destroy takes effect at the end of the frame, so clearing the flag right after is not
         // seen by other buttons in the same frame.
         Destroy(destroyObj);
-        if (pauseBtnOff)
+        if (pauseBtnOff && gameControl != null)
             gameControl.btnPause = false;
     }
 }

@@ -61,11 +61,12 @@ public class BtnLoad : MonoBehaviour {
 	void Loading()
 	{		
         // pauseOff lets this button work from inside a pause panel, where btnPause is raised.
-        if (!pauseOff && gameControl.btnPause)
+        if (!pauseOff && gameControl != null && gameControl.btnPause)
             return;
 				
         // Cleared before leaving so the next scene does not start with its buttons blocked.
-        gameControl.btnPause = false;
+        if (gameControl != null)
+            gameControl.btnPause = false;
         if (loading && gameControl != null) // jeżeli trzeba przyspieszyć czas na ekranie ładowania (np. z okna pauzy)
             gameControl.loadScene = load;
         else

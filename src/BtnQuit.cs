@@ -55,7 +55,7 @@ public class BtnQuit : MonoBehaviour {
 
     void Enter()
     {
-        if (gameControl.btnPause)
+        if (gameControl != null && gameControl.btnPause)
             return;
         // Shows the pressed texture first; on platforms where Quit has no effect the button stays
         // pressed.

@@ -45,7 +45,7 @@ public class BtnSound : MonoBehaviour {
 	
 	
 	void Enter(){
-        if (gameControl.btnPause)
+        if (gameControl != null && gameControl.btnPause)
             return;
 		
 		if (value == 0)

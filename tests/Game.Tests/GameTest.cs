@@ -46,6 +46,16 @@ public abstract class GameTest
 	}
 
 	/// <summary>
+	/// A scene started on its own, as the editor plays it: no Intro, so no GameControl.
+	/// </summary>
+	protected static void OpenAlone(string scene)
+	{
+		Engine.NewSession();
+		Scenes.Register();
+		Open(scene);
+	}
+
+	/// <summary>
 	/// The scene loaded, its scripts started and the objects they made started too.
 	/// </summary>
 	protected static void Open(string scene)

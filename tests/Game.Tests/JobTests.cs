@@ -239,6 +239,11 @@ public class JobTests : GameTest
 		Assert.True(birds.isPlaying);
 		Scenes.Find("Birds").SendMessage("AudioOff", null);
 		Assert.False(birds.isPlaying);
+
+		OpenAlone("Menu");
+		Scenes.Tap("Settings");
+		Scenes.Tap("Sound");
+		Assert.Equal("btnOff", TextureOf("Sound").name);
 	}
 
 	[Fact]
@@ -259,6 +264,10 @@ public class JobTests : GameTest
 		Scenes.Tap("Quit");
 		Assert.True(Engine.quit);
 		Assert.Equal("btnActive", TextureOf("Quit").name);
+
+		OpenAlone("Menu");
+		Scenes.Tap("Gallery");
+		Assert.Equal("Gallery", Application.loadedLevelName);
 	}
 
 	[Fact]
