@@ -123,8 +123,8 @@ public class GUIControl : MonoBehaviour {
         {
 			pause = false;
 			cameraFollow.stopFollow = false;
-			// Sound is unpaused only when settingsSound is 0 (on); with sound off it stays muted
-			// after resume.
+			// Sound is unpaused when settingsSound is 0 (on) or there is no GameControl; with sound
+			// off it stays muted after resume.
 			Time.timeScale = 1; // próba odtworzenia czasu
 			GUIPause.transform.position = new Vector3(1000, 0, 0); // wyrzucenie poza kadr
 			GUIArena.transform.position = new Vector3(0, 0, 0); // pojawienie się GUI areny
@@ -134,6 +134,8 @@ public class GUIControl : MonoBehaviour {
                 if (gameControl.settingsSound == 0)
                     AudioListener.pause = false;
             }
+            else
+                AudioListener.pause = false;
         }
 	}
 	

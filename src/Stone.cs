@@ -57,6 +57,7 @@ public class Stone : MonoBehaviour {
 	void OnCollisionExit2D (Collision2D col) {
 		if(col.gameObject.tag != "Player"){
 			if(audio != null){
+				CancelInvoke("AudioStop");
 				Invoke("AudioStop", 2.5f);
 				audioStop = true;
 			}

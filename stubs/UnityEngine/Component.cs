@@ -98,7 +98,15 @@ namespace UnityEngine
 		/// </summary>
 		public void Invoke(string methodName, float time)
 		{
-			Engine.Schedule(this, time, () => Engine.Call(this, methodName, null));
+			Engine.Schedule(this, time, () => Engine.Call(this, methodName, null), methodName);
+		}
+
+		/// <summary>
+		/// Drops this script's pending Invoke calls of the named method.
+		/// </summary>
+		public void CancelInvoke(string methodName)
+		{
+			Engine.Cancel(this, methodName);
 		}
 
 		/// <summary>

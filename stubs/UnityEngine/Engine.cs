@@ -29,6 +29,7 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public float left;
 			public Action fire;
+			public string invoked;
 		}
 
 		/// <summary>
@@ -242,9 +243,14 @@ namespace UnityEngine
 			return method.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, args, null);
 		}
 
-		internal static void Schedule(MonoBehaviour owner, float delay, Action fire)
+		internal static void Schedule(MonoBehaviour owner, float delay, Action fire, string invoked = null)
 		{
-			timers.Add(new Timer { owner = owner, left = delay, fire = fire });
+			timers.Add(new Timer { owner = owner, left = delay, fire = fire, invoked = invoked });
+		}
+
+		internal static void Cancel(MonoBehaviour owner, string invoked)
+		{
+			timers.RemoveAll(t => t.owner == owner && t.invoked == invoked);
 		}
 
 		internal static void Resume(MonoBehaviour owner, IEnumerator routine)
