@@ -57,9 +57,9 @@ public class ArenaControl : MonoBehaviour {
 		distanceText = control.distance;
 		goldText = control.gold;
 		
-		GameObject i = GameObject.FindWithTag("GameControl");
-		if(i != null){
-			gameControl = i.GetComponent<GameControl>();
+		GameObject go = GameObject.FindWithTag("GameControl");
+		if(go != null){
+			gameControl = go.GetComponent<GameControl>();
 			IDLevel = gameControl.IDLevel;
 			IDMissions = gameControl.IDMissions;
 		}

@@ -34,9 +34,9 @@ public class BtnDisAchievements : MonoBehaviour {
             }
         }
 
-        GameObject go1 = GameObject.FindWithTag("StatisticsControl");
-        if (go1 != null)
-            statisticsControl = go1.GetComponent<StatisticsControl>();
+        GameObject statObj = GameObject.FindWithTag("StatisticsControl");
+        if (statObj != null)
+            statisticsControl = statObj.GetComponent<StatisticsControl>();
     }
 
     void Update()

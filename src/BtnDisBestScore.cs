@@ -35,9 +35,9 @@ public class BtnDisBestScore : MonoBehaviour {
             }
         }
 
-        GameObject go1 = GameObject.FindWithTag("StatisticsControl");
-        if (go1 != null)
-            statisticsControl = go1.GetComponent<StatisticsControl>();
+        GameObject statObj = GameObject.FindWithTag("StatisticsControl");
+        if (statObj != null)
+            statisticsControl = statObj.GetComponent<StatisticsControl>();
     }
 
     void Update()

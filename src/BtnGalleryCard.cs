@@ -150,8 +150,8 @@ public class BtnGalleryCard : MonoBehaviour {
             GameObject inBox = Instantiate(cardBox, cardBox.transform.position, cardBox.transform.rotation) as GameObject;
             GalleryCardBox gBox = inBox.GetComponent<GalleryCardBox>();
             gBox.boxPhoto.texture = cardBoxPhoto;
-            gBox.boxName.text = cardBoxName + string.Empty;
-            gBox.boxText.text = cardBoxText +string.Empty;
+            gBox.boxName.text = cardBoxName;
+            gBox.boxText.text = cardBoxText;
 		}
 		else
 		if (stage == 3)

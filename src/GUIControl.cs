@@ -145,9 +145,9 @@ public class GUIControl : MonoBehaviour {
 	/// jump.
 	/// </summary>
 	public bool Jump(){ // metoda wpuszcza true jeżeli jump jest true i przy wpuszczeniu jest = false;
-		bool OldJum = jump;
+		bool OldJump = jump;
 		jump = false;
-		return OldJum;
+		return OldJump;
 	}
 	
 	public bool Down(){

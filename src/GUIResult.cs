@@ -32,8 +32,8 @@ public class GUIResult : MonoBehaviour {
 	
 	void Start(){
 		GameObject go = GameObject.FindWithTag("GameControl");
-		GameObject go2 = GameObject.FindWithTag("ArenaControl");
-		arenaControl = go2.GetComponent<ArenaControl>();
+		GameObject arenaObj = GameObject.FindWithTag("ArenaControl");
+		arenaControl = arenaObj.GetComponent<ArenaControl>();
 		PlayAgainBtnActive = btnPlayAgain.GetComponent<BtnActive>();
 
 

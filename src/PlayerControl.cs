@@ -51,7 +51,7 @@ public class PlayerControl : MonoBehaviour {
 		}	
 		
 		// Last step's grounded value, used to detect takeoff and landing.
-		bool result = grounded;	
+		bool wasGrounded = grounded;	
 		
 		grounded = Physics2D.OverlapCircle(groundCheck.position, groundRadius, whatIsGround);	
 		
@@ -69,9 +69,9 @@ public class PlayerControl : MonoBehaviour {
 
 		// Takeoff resets airtime. On landing, airtime above downTime[0] up to downTime[1] plays
 		// downClip[0], longer plays downClip[1], shorter plays nothing.
-		if(result && !grounded){
+		if(wasGrounded && !grounded){
 			downTimeCounter = 0;	
-		}else if(!result && grounded){
+		}else if(!wasGrounded && grounded){
 			if(downTimeCounter > downTime[0] && downTimeCounter <= downTime[1]){
 				AudioSource.PlayClipAtPoint(downClip[0], transform.position);	
 			}else if(downTimeCounter > downTime[1]){

@@ -35,7 +35,7 @@ public class TextCounter : MonoBehaviour
 			
 			Vector3 parentPosition = parent.transform.position; // pobranie pozycji obiektu rodzicielskiego tekstowego
 			// z is moved 1 back from the parent, placing this text behind the parent's.
-			parentPosition = new Vector3(parentPosition.x + position_x, parentPosition.y + position_y, parentPosition.z + -1.0f);
+			parentPosition = new Vector3(parentPosition.x + position_x, parentPosition.y + position_y, parentPosition.z - 1.0f);
 
 			transform.position = parentPosition; // przesunięcie tekstu domyślnego do tekstu obiektu rodzicielskiego
 		}
@@ -50,9 +50,9 @@ public class TextCounter : MonoBehaviour
 	public void Position(Vector3 pos)
 	{
 		// z is forced to 0 here, unlike the parent-follow path.
-		Vector3 newPossition = new Vector3(pos.x + position_x, pos.y + position_y, 0.0f); // pozycja z uwzględnieniem przesunięc
+		Vector3 newPosition = new Vector3(pos.x + position_x, pos.y + position_y, 0.0f); // pozycja z uwzględnieniem przesunięc
 
-		transform.position = newPossition; // ustawnienie nowej pozycji
+		transform.position = newPosition; // ustawnienie nowej pozycji
 	}
 	
 	/// <summary>
