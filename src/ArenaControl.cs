@@ -91,8 +91,7 @@ public class ArenaControl : MonoBehaviour {
 		player = Instantiate(playerTab[0], start.position, start.rotation) as GameObject;
 		NewLevel();
 
-		Vector3 camPos = new Vector3(start.position.x, start.position.y, -10);
-		camera.position = camPos;
+		camera.position = new Vector3(start.position.x, start.position.y, -10);
 		
 		for(int i = 0; i < bgTab.Length; i++){
 			bgTab[i].position = new Vector3(0,0,0);

@@ -65,47 +65,37 @@ public class PrintData : MonoBehaviour
 				guiText.text = string.Empty; // czyszczenie elementu tekstowego
 			}
 
-			string fillText;
-
 			if(missionsLevel) // jezeli wyświetlanie poziomu misji grupy
 			{
-				fillText = guiText.text;
-				guiText.text = fillText + gameControl.missionsLevel + " " + addText; // wyświetlenie poziomu
+				guiText.text += gameControl.missionsLevel + " " + addText; // wyświetlenie poziomu
 			}
 			if(topScore) // jeżeli wyświetlanie najlepszego wyniku
 			{
-				fillText = guiText.text;
-				guiText.text = fillText + gameControl.topScore + " " + addText; // wyświetlenie wyniku
+				guiText.text += gameControl.topScore + " " + addText; // wyświetlenie wyniku
 			}
 			if(topDistance) // jezeli wyświetlanie najdłuższego dystansu
 			{
-				fillText = guiText.text;
-				guiText.text = fillText + gameControl.topDistance + " " + addText; // wyświetlenie dystansu
+				guiText.text += gameControl.topDistance + " " + addText; // wyświetlenie dystansu
 			}
 			if(topGold) // jezeli wyświetlanie najwięcej zdobytej ilości monet
 			{
-				fillText = guiText.text;
-				guiText.text = fillText + gameControl.topGold + " " + addText; // wyświetlenie zdobytej ilości monet
+				guiText.text += gameControl.topGold + " " + addText; // wyświetlenie zdobytej ilości monet
 			}
 			if(lastScore) // jezeli wyświetlanie ostatniego wyniku
 			{
-				fillText = guiText.text;
-				guiText.text = fillText + gameControl.lastScore + " " + addText; // wyświetlenie ostatniego wyniku
+				guiText.text += gameControl.lastScore + " " + addText; // wyświetlenie ostatniego wyniku
 			}
 			if(lastDistance) // jezeli wyświetlanie ostatniego dystansu
 			{
-				fillText = guiText.text;
-				guiText.text = fillText + gameControl.lastDistance + " " + addText; // wyświetlenie ostatniego dystansu
+				guiText.text += gameControl.lastDistance + " " + addText; // wyświetlenie ostatniego dystansu
 			}
 			if(lastGold) // jezeli wyświetlanie ilości zdobytych monet podczas ostatniej gry
 			{
-				fillText = guiText.text;
-				guiText.text = fillText + gameControl.lastGold + " " + addText; // wyświetlenie ilości zdobytych monet
+				guiText.text += gameControl.lastGold + " " + addText; // wyświetlenie ilości zdobytych monet
 			}
 			if(allGold) // jezeli wyświetlanie monet gracza
 			{
-				fillText = guiText.text;
-				guiText.text = fillText + gameControl.allGold + " " + addText; // wyświetlenie ilości monet
+				guiText.text += gameControl.allGold + " " + addText; // wyświetlenie ilości monet
 			}
 		}
 	}
